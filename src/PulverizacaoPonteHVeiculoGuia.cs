@@ -54,7 +54,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         }
 
         /// <summary>
-        /// Configuration number 8; the other pairings in this folder use 0, 1, 2, 3, 6 and 7.
+        /// Configuration number 8; the other pairings in this folder use 0, 1, 2, 3, 4, 5, 6, 7, 9
+        /// and 10.
         /// </summary>
         protected override IdentidadeConfiguracaoAplicativo IdentidadeConfiguracaoAplicativo => new IdentidadeConfiguracaoAplicativo(this.IdentidadeAplicativo, 8);
 

@@ -1,0 +1,38 @@
+using Solribex.Framework.Aplicacao.Messaging;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Pulverizacao;
+using Solribex.Maquina.Controladores.ModeloAplicacao.Veiculo;
+using Solribex.Presentation.View;
+
+using Solribex.Maquina.Mensagens.ModuloCapacidade.ConfiguracaoAplicativos.Dados;
+
+namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
+{
+    /// <summary>
+    /// Pairs the IsoBus spraying controller with the Guia vehicle controller, and leaves both screen
+    /// tasks to the base class.
+    /// </summary>
+    public class PulverizacaoIsoBusVeiculoGuia : ConfiguracaoSprayer
+    {
+        public PulverizacaoIsoBusVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus puverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        {
+            this.ModeloAplicacaoControladorPulverizacaoIsoBus = puverizacao;
+            this.ModeloAplicacaoControladorVeiculoGuia = veiculo;
+        }
+
+        public ModeloAplicacaoControladorPulverizacaoIsoBus ModeloAplicacaoControladorPulverizacaoIsoBus
+        {
+            get;
+        }
+
+        public ModeloAplicacaoControladorVeiculoGuia ModeloAplicacaoControladorVeiculoGuia
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Configuration number 9 for this pairing.
+        /// </summary>
+        protected override IdentidadeConfiguracaoAplicativo IdentidadeConfiguracaoAplicativo => new IdentidadeConfiguracaoAplicativo(this.IdentidadeAplicativo, 9);
+    }
+}
