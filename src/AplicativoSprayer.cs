@@ -101,13 +101,15 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
             try
             {
                 // A failure while applying the default configuration is written to the console
-                // only; the screen stays open with the record loaded.
+                // and shown to the user; the screen stays open with the record loaded.
                 await this.InicializarConfiguracao(DispositivoAplicativo.ConfiguracaoPadrao.
                 Valor).WithSync();
             }
             catch (Exception ex)
             {
                 await Console.Out.WriteLineAsync(ex.ToString());
+                await MessageDialog.ShowAsync("Configuracao Padrao Nao Aplicada",
+                ex.Message, EventLevel.error).WithSync();
             }
         }
     }
