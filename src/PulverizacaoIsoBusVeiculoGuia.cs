@@ -13,10 +13,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoIsoBusVeiculoGuia : ConfiguracaoSprayer
     {
-        public PulverizacaoIsoBusVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus puverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        public PulverizacaoIsoBusVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoIsoBus = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoIsoBus = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;
         }
 

@@ -13,10 +13,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoIsoBusVeiculoNenhum : ConfiguracaoSprayer
     {
-        public PulverizacaoIsoBusVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus puverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        public PulverizacaoIsoBusVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoIsoBus = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoIsoBus = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;
         }
 

@@ -31,12 +31,12 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         private PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoGuia>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoVeiculo;
 
         public PulverizacaoPonteHVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
-                                             ModeloAplicacaoControladorPulverizacaoPonteH puverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo,
+                                             ModeloAplicacaoControladorPulverizacaoPonteH pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo,
                                              Factory<PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoPulverizacao,
                                              Factory<PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoGuia>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoVeiculo)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoPonteH = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoPonteH = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;
 
             this.fabricaConfiguracaoPulverizacao = fabricaConfiguracaoPulverizacao;

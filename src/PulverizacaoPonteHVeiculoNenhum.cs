@@ -29,12 +29,12 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         private PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoNenhum>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoVeiculo;
 
         public PulverizacaoPonteHVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
-                                               ModeloAplicacaoControladorPulverizacaoPonteH puverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo, 
+                                               ModeloAplicacaoControladorPulverizacaoPonteH pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo, 
                                                Factory<PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoPulverizacao,
                                                Factory<PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoNenhum>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoVeiculo)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoPonteH = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoPonteH = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;
 
             this.fabricaConfiguracaoPulverizacao = fabricaConfiguracaoPulverizacao;

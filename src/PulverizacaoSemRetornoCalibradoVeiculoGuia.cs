@@ -14,10 +14,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoSemRetornoCalibradoVeiculoGuia : ConfiguracaoSprayer
     {
-        public PulverizacaoSemRetornoCalibradoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado puverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        public PulverizacaoSemRetornoCalibradoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;
         }
         

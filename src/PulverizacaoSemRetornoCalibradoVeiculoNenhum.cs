@@ -12,10 +12,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoSemRetornoCalibradoVeiculoNenhum : ConfiguracaoSprayer
     {
-        public PulverizacaoSemRetornoCalibradoVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado puverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        public PulverizacaoSemRetornoCalibradoVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;
         }
         

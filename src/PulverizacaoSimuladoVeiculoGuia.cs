@@ -12,10 +12,10 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoSimuladoVeiculoGuia : ConfiguracaoSprayer
     {
-        public PulverizacaoSimuladoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSimulado puverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, puverizacao, veiculo)
+        public PulverizacaoSimuladoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSimulado pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
         {
-            this.ModeloAplicacaoControladorPulverizacaoSimulado = puverizacao;
+            this.ModeloAplicacaoControladorPulverizacaoSimulado = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;
         }
 
