@@ -41,7 +41,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         // The eight factories fill the first eight base slots in order; the trailing nulls must
         // stay equal in number to the Nulo slots, or the base call no longer lines up.
         protected AplicativoSprayer(Bus bus, MessageDialog messageDialog, NavigationController
-        navigationController, SynchronizationContext synchronizatonContext,
+        navigationController, SynchronizationContext synchronizationContext,
         Factory<PresenterBase<TConfig0, SessaoDoDispositivo, Void>> fabrica0,
         Factory<PresenterBase<TConfig1, SessaoDoDispositivo, Void>> fabrica1,
         Factory<PresenterBase<TConfig2, SessaoDoDispositivo, Void>> fabrica2,
@@ -50,7 +50,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         Factory<PresenterBase<TConfig5, SessaoDoDispositivo, Void>> fabrica5,
         Factory<PresenterBase<TConfig6, SessaoDoDispositivo, Void>> fabrica6,
         Factory<PresenterBase<TConfig7, SessaoDoDispositivo, Void>> fabrica7) : base(bus,
-        messageDialog, synchronizatonContext, navigationController, fabrica0, fabrica1,
+        messageDialog, synchronizationContext, navigationController, fabrica0, fabrica1,
         fabrica2, fabrica3, fabrica4, fabrica5, fabrica6, fabrica7, null, null, null, null,
         null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
         null, null, null, null)

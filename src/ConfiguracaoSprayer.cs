@@ -16,7 +16,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public abstract class ConfiguracaoSprayer : ModeloApresentacaoConfiguracao
     {
-        protected ConfiguracaoSprayer(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacao pulverizacao, ModeloAplicacaoControladorVeiculo veiculo)
+        protected ConfiguracaoSprayer(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacao pulverizacao, ModeloAplicacaoControladorVeiculo veiculo)
         {
             this.NavigationController = navigationController;
             this.ModeloAplicacaoControladorPulverizacao = pulverizacao;

@@ -40,7 +40,7 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos
         private readonly List<Func<int, Task<bool>>> slots = new List<Func<int, Task<bool>>>();
         private IDisposable configuracaoAtiva;
 
-        protected ModeloApresentacaoAplicativo(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        protected ModeloApresentacaoAplicativo(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController,
             Factory<PresenterBase<TConfig0, SessaoDoDispositivo, Void>> fabrica0, Factory<PresenterBase<TConfig1, SessaoDoDispositivo, Void>> fabrica1,
             Factory<PresenterBase<TConfig2, SessaoDoDispositivo, Void>> fabrica2, Factory<PresenterBase<TConfig3, SessaoDoDispositivo, Void>> fabrica3,
             Factory<PresenterBase<TConfig4, SessaoDoDispositivo, Void>> fabrica4, Factory<PresenterBase<TConfig5, SessaoDoDispositivo, Void>> fabrica5,

@@ -26,27 +26,27 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         private static readonly IdentidadeDispositivoControlando ControladorPulverizacao = new IdentidadeDispositivoControlando(1);
         private static readonly IdentidadeDispositivoControlando ControladorVeiculo = new IdentidadeDispositivoControlando(2);
 
-        public AplicativoSprayer(Bus bus, MessageDialog messageDialog, NavigationController navigationController, SynchronizationContext synchronizatonContext)
-            : base(bus, messageDialog, navigationController, synchronizatonContext,
-                  Fabrica(() => new PulverizacaoPonteHVeiculoNenhum(bus, messageDialog, synchronizatonContext, navigationController,
+        public AplicativoSprayer(Bus bus, MessageDialog messageDialog, NavigationController navigationController, SynchronizationContext synchronizationContext)
+            : base(bus, messageDialog, navigationController, synchronizationContext,
+                  Fabrica(() => new PulverizacaoPonteHVeiculoNenhum(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoPonteH(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoNenhum(ControladorVeiculo),
                       FabricaTela<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>>(),
                       FabricaTela<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoNenhum>>())),
-                  Fabrica(() => new PulverizacaoIsoBusVeiculoNenhum(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoIsoBusVeiculoNenhum(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoIsoBus(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoNenhum(ControladorVeiculo))),
-                  Fabrica(() => new PulverizacaoTransistorVeiculoNenhum(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoTransistorVeiculoNenhum(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoTransistor(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoNenhum(ControladorVeiculo))),
-                  Fabrica(() => new PulverizacaoSimuladoVeiculoNenhum(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoSimuladoVeiculoNenhum(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoSimulado(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoNenhum(ControladorVeiculo))),
-                  Fabrica(() => new PulverizacaoPonteHVeiculoGuia(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoPonteHVeiculoGuia(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoPonteH(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoGuia(ControladorVeiculo),
                       FabricaTela<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>>(),
                       FabricaTela<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoGuia>>())),
-                  Fabrica(() => new PulverizacaoIsoBusVeiculoGuia(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoIsoBusVeiculoGuia(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoIsoBus(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoGuia(ControladorVeiculo))),
-                  Fabrica(() => new PulverizacaoTransistorVeiculoGuia(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoTransistorVeiculoGuia(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoTransistor(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoGuia(ControladorVeiculo))),
-                  Fabrica(() => new PulverizacaoSimuladoVeiculoGuia(bus, messageDialog, synchronizatonContext, navigationController,
+                  Fabrica(() => new PulverizacaoSimuladoVeiculoGuia(bus, messageDialog, synchronizationContext, navigationController,
                       new ModeloAplicacaoControladorPulverizacaoSimulado(ControladorPulverizacao), new ModeloAplicacaoControladorVeiculoGuia(ControladorVeiculo))))
         {
         }

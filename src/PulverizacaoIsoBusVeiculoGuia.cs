@@ -13,8 +13,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoIsoBusVeiculoGuia : ConfiguracaoSprayer
     {
-        public PulverizacaoIsoBusVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+        public PulverizacaoIsoBusVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoIsoBus = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;

@@ -13,8 +13,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoIsoBusVeiculoNenhum : ConfiguracaoSprayer
     {
-        public PulverizacaoIsoBusVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+        public PulverizacaoIsoBusVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoIsoBus pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoIsoBus = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;

@@ -13,8 +13,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoNenhumVeiculoNenhum : ConfiguracaoSprayer
     {
-        public PulverizacaoNenhumVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoNenhum pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+        public PulverizacaoNenhumVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoNenhum pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             // The typed properties keep the concrete controller types, so callers need no cast
             // from whatever the base class stores.

@@ -30,11 +30,11 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         private PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoPulverizacao;
         private PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoGuia>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoVeiculo;
 
-        public PulverizacaoPonteHVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        public PulverizacaoPonteHVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
                                              ModeloAplicacaoControladorPulverizacaoPonteH pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo,
                                              Factory<PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoPulverizacao,
                                              Factory<PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoGuia>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoVeiculo)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoPonteH = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;

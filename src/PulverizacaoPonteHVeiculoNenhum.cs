@@ -28,11 +28,11 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
         private PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoPulverizacao;
         private PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoNenhum>, IdentidadeDispositivoControlando, Solribex.Void> apresentacaoConfiguracaoVeiculo;
 
-        public PulverizacaoPonteHVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        public PulverizacaoPonteHVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
                                                ModeloAplicacaoControladorPulverizacaoPonteH pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo, 
                                                Factory<PresenterBase<ModeloApresentacaoConfiguracaoPulverizacao<ModeloAplicacaoControladorPulverizacaoPonteH>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoPulverizacao,
                                                Factory<PresenterBase<ModeloApresentacaoConfiguracaoVeiculo<ModeloAplicacaoControladorVeiculoNenhum>, IdentidadeDispositivoControlando, Solribex.Void>> fabricaConfiguracaoVeiculo)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoPonteH = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;

@@ -14,8 +14,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoSemRetornoCalibradoVeiculoGuia : ConfiguracaoSprayer
     {
-        public PulverizacaoSemRetornoCalibradoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+        public PulverizacaoSemRetornoCalibradoVeiculoGuia(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoGuia veiculo) 
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoGuia = veiculo;

@@ -12,8 +12,8 @@ namespace Solribex.Maquina.Controladores.ModeloApresentacao.Aplicativos.Sprayer
     /// </summary>
     public class PulverizacaoSemRetornoCalibradoVeiculoNenhum : ConfiguracaoSprayer
     {
-        public PulverizacaoSemRetornoCalibradoVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
-            : base(bus, messageDialog, synchronizatonContext, navigationController, pulverizacao, veiculo)
+        public PulverizacaoSemRetornoCalibradoVeiculoNenhum(Bus bus, MessageDialog messageDialog, System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado pulverizacao, ModeloAplicacaoControladorVeiculoNenhum veiculo) 
+            : base(bus, messageDialog, synchronizationContext, navigationController, pulverizacao, veiculo)
         {
             this.ModeloAplicacaoControladorPulverizacaoSemRetornoCalibrado = pulverizacao;
             this.ModeloAplicacaoControladorVeiculoNenhum = veiculo;
